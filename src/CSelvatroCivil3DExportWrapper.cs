@@ -94,7 +94,7 @@ namespace PellaNex
         {
             Wrapper.WrapperMethodCall<SelvatroToCivil3DPlugin.ISelvatroToCivil3DImportExportPlugin>(
                 ProgID,
-                "AeccPoint_SetColor",
+                "AeccPoint_SetStyle",
                 hSession,
                 id,
                 style);
@@ -919,6 +919,34 @@ namespace PellaNex
                 n,
                 e,
                 h);
+        }
+
+        /// <summary>
+        /// Exports the drawing's points to a LandXML file
+        /// </summary>
+        /// <param name="hSession">Handle of the CivilDB session</param>
+        /// <param name="sFileName">Path of the LandXML file to write</param>
+        public static void Exchange_ExportLandXML(int hSession, string sFileName)
+        {
+            Wrapper.WrapperMethodCall<SelvatroToCivil3DPlugin.ISelvatroToCivil3DImportExportPlugin>(
+                ProgID,
+                "Exchange_ExportLandXML",
+                hSession,
+                sFileName);
+        }
+
+        /// <summary>
+        /// Imports the points of a LandXML file into the drawing
+        /// </summary>
+        /// <param name="hSession">Handle of the CivilDB session</param>
+        /// <param name="sFileName">Path of the LandXML file to read</param>
+        public static void Exchange_ImportLandXML(int hSession, string sFileName)
+        {
+            Wrapper.WrapperMethodCall<SelvatroToCivil3DPlugin.ISelvatroToCivil3DImportExportPlugin>(
+                ProgID,
+                "Exchange_ImportLandXML",
+                hSession,
+                sFileName);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using Autodesk.AutoCAD.Interop;
+using Autodesk.AutoCAD.Interop.Common;
 using SelvatroToCivil3DPlugin;
 using SelvatroCivil3DUtils;
 using SelvatroToCivil3DIEPlugin;
@@ -42,6 +43,83 @@ namespace PellaNex
         {
             object[] args = new object[] { hSession };
             Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseTransaction", args);
+        }
+    }
+
+    // Exposed CSelvatroCivil3DApplication API
+    public static class CSelvatroCivil3DApplicationWrapper
+    {
+        public static bool Application_Initialize()
+        {
+            return Call("Application_Initialize", acad => true);
+        }
+
+        public static void Application_ZoomExtents()
+        {
+            Call("Application_ZoomExtents", acad => { acad.ZoomExtents(); return true; });
+        }
+
+        public static int Application_GetDrawingsCount()
+        {
+            return Call("Application_GetDrawingsCount", acad => acad.Documents.Count);
+        }
+
+        public static void Application_GetDrawingName(int iDrawing, out string sName, out bool bCurrent)
+        {
+            AcadDocument document = Call("Application_GetDrawingName", acad => acad.Documents.Item(iDrawing));
+            sName = null != document ? document.Name : string.Empty;
+            bCurrent = null != document && Call("Application_GetDrawingName", acad => document == acad.ActiveDocument);
+        }
+
+        public static bool Application_HasDrawing(string sName)
+        {
+            return Call("Application_HasDrawing", acad =>
+            {
+                for (int i = 0; i < acad.Documents.Count; i++)
+                {
+                    if (acad.Documents.Item(i).Name == sName)
+                        return true;
+                }
+                return false;
+            });
+        }
+
+        public static void Application_IsAcadApplicationActive(out bool bActive, out bool bAeccSupport)
+        {
+            bActive = Application_Initialize();
+            bAeccSupport = bActive && Call("Application_IsAcadApplicationActive", acad => null != acad.GetInterfaceObject(CSelvatroCivil3DExportWrapper.ProgID));
+        }
+
+        public static void Application_SetTopmost()
+        {
+            Call("Application_SetTopmost", acad =>
+            {
+                acad.Visible = true;
+                if (AcWindowState.acMin == acad.WindowState)
+                    acad.WindowState = AcWindowState.acNorm;
+                return true;
+            });
+        }
+
+        public static Int64 Application_GetWindowHandle()
+        {
+            return Call("Application_GetWindowHandle", acad => acad.HWND);
+        }
+
+        private static T Call<T>(string method_name, Func<AcadApplication, T> call)
+        {
+            try
+            {
+                AcadApplication acad = Services.GetAcadInstance();
+                if (null != acad)
+                    return call(acad);
+            }
+            catch (Exception e)
+            {
+                Trace.Message(method_name + " failed: " + e.Message);
+            }
+
+            return default(T);
         }
     }
 
@@ -514,7 +592,7 @@ namespace PellaNex
     // Wrapper
     public static class Wrapper
     { 
-        public static object WrapperMethodCall<PluginInterface>(string prog_id, string method_name, object[] args) where PluginInterface : class
+        public static object WrapperMethodCall<PluginInterface>(string prog_id, string method_name, params object[] args) where PluginInterface : class
         {
             try
             {

@@ -66,9 +66,15 @@ namespace PellaNex
 
         public static void Application_GetDrawingName(int iDrawing, out string sName, out bool bCurrent)
         {
-            AcadDocument document = Call("Application_GetDrawingName", acad => acad.Documents.Item(iDrawing));
+            bool current = false;
+            AcadDocument document = Call("Application_GetDrawingName", acad =>
+            {
+                AcadDocument drawing = acad.Documents.Item(iDrawing);
+                current = drawing == acad.ActiveDocument;
+                return drawing;
+            });
             sName = null != document ? document.Name : string.Empty;
-            bCurrent = null != document && Call("Application_GetDrawingName", acad => document == acad.ActiveDocument);
+            bCurrent = current;
         }
 
         public static bool Application_HasDrawing(string sName)

@@ -186,7 +186,7 @@ namespace PellaNex
             color = -1;
 
             object[] args = new object[] { hSession, handle, name, layer_name, n, e, h, color };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Point_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Point_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             n = (double)args[4];
@@ -199,7 +199,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Point_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Point_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -215,7 +215,7 @@ namespace PellaNex
             raw_description = string.Empty;
 
             object[] args = new object[] { hSession, handle, name, layer_name, n, e, h, raw_description };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "AeccPoint_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "AeccPoint_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             n = (double)args[4];
@@ -228,7 +228,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "AeccPoint_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "AeccPoint_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -238,7 +238,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Polyline_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Polyline_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -254,7 +254,7 @@ namespace PellaNex
             point_count = 0;
 
             object[] args = new object[] { hSession, handle, name, layer_name, color, style, width, is3d, is_closed, point_count };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Polyline_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Polyline_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             color = (int)args[4];
@@ -273,7 +273,7 @@ namespace PellaNex
             bulge = double.NaN;
 
             object[] args = new object[] { hSession, handle, point_id, is3d, n, e, h, bulge };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Polyline_GetPoint", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Polyline_GetPoint", args);
             n = (double)args[4];
             e = (double)args[5];
             h = (double)args[6];
@@ -286,7 +286,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Layer_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Layer_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -302,7 +302,7 @@ namespace PellaNex
             is_hidden = false;
 
             object[] args = new object[] { hSession, layer_id, name, color, line_style, line_width, point_symbol, area_fill_style, area_transparency, is_hidden };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Layer_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Layer_Get", args);
             name = (string)args[2];
             color = (int)args[3];
             line_style = (int)args[4];
@@ -319,7 +319,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "PolyFaceMesh_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "PolyFaceMesh_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -332,7 +332,7 @@ namespace PellaNex
             color = -1;
 
             object[] args = new object[] { hSession, mesh_id, name, layer_name, vertex_count, face_count, color };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "PolyFaceMesh_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "PolyFaceMesh_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             vertex_count = (int)args[4];
@@ -347,7 +347,7 @@ namespace PellaNex
             h = double.NaN;
 
             object[] args = new object[] { hSession, mesh_id, vertex_id, n, e, h };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "PolyFaceMesh_GetVertex", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "PolyFaceMesh_GetVertex", args);
             n = (double)args[3];
             e = (double)args[4];
             h = (double)args[5];
@@ -361,7 +361,7 @@ namespace PellaNex
             v3 = -1;
 
             object[] args = new object[] { hSession, mesh_id, face_id, v0, v1, v2, v3 };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "PolyFaceMesh_GetFace", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "PolyFaceMesh_GetFace", args);
             v0 = (Int16)args[3];
             v1 = (Int16)args[4];
             v2 = (Int16)args[5];
@@ -374,7 +374,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Face3D_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Face3D_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -385,7 +385,7 @@ namespace PellaNex
             color = -1;
 
             object[] args = new object[] { hSession, face_id, name, layer_name, color };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Face3D_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Face3D_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             color = (int)args[4];
@@ -398,7 +398,7 @@ namespace PellaNex
             h = double.NaN;
 
             object[] args = new object[] { hSession, face_id, vertex_id, n, e, h };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Face3D_GetVertex", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Face3D_GetVertex", args);
             n = (double)args[3];
             e = (double)args[4];
             h = (double)args[5];
@@ -410,7 +410,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Arc_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Arc_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -429,7 +429,7 @@ namespace PellaNex
             width = 0;
 
             object[] args = new object[] { hSession, id, name, layer_name, center_n, center_e, center_h, start_angle, end_angle, radius, color, style, width };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Arc_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Arc_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             center_n = (double)args[4];
@@ -449,7 +449,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Circle_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Circle_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -466,7 +466,7 @@ namespace PellaNex
             width = 0;
 
             object[] args = new object[] { hSession, id, name, layer_name, center_n, center_e, center_h, radius, color, style, width };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Circle_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Circle_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             center_n = (double)args[4];
@@ -484,7 +484,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Line_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Line_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -503,7 +503,7 @@ namespace PellaNex
             width = 0;
 
             object[] args = new object[] { hSession, id, name, layer_name, start_n, start_e, start_h, end_n, end_e, end_h, color, style, width };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Line_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Line_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             start_n = (double)args[4];
@@ -523,7 +523,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Surface_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -534,7 +534,7 @@ namespace PellaNex
             vertex_count = 0;
 
             object[] args = new object[] { hSession, id, name, layer_name, vertex_count };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Surface_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_Get", args);
             name = (string)args[2];
             layer_name = (string)args[3];
             vertex_count = (int)args[4];
@@ -547,7 +547,7 @@ namespace PellaNex
             h = double.NaN;
 
             object[] args = new object[] { hSession, id, vertex_id, n, e, h };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Surface_GetVertex", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_GetVertex", args);
             n = (double)args[3];
             e = (double)args[4];
             h = (double)args[5];
@@ -556,7 +556,7 @@ namespace PellaNex
         public static TinSurfaceVertex[] Surface_GetVertices(int hSession, long id)
         {
             object[] args = new object[] { hSession, id };
-            return (TinSurfaceVertex[])Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Surface_GetVertices", args);
+            return (TinSurfaceVertex[])Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_GetVertices", args);
         }
 
         // TEXT
@@ -565,7 +565,7 @@ namespace PellaNex
         {
             array = null;
             object[] args = new object[] { hSession, array };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Text_GetObjectIdCollection", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Text_GetObjectIdCollection", args);
             array = (IEnumerator)args[1];
         }
 
@@ -582,7 +582,7 @@ namespace PellaNex
             color = -1;
 
             object[] args = new object[] { hSession, id, text, layer_name, n, e, h, text_height, rotation_angle, insertion_style, color };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>("SelvatroToCivil3DPlugin2019.CSelvatroToCivil3DImportExportPluginImpl2019", "Text_Get", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Text_Get", args);
             text = (string)args[2];
             layer_name = (string)args[3];
             n = (double)args[4];

@@ -15,34 +15,28 @@ namespace PellaNex
 
         public static Int32 Session_Open(string documentName)
         {
-            object[] args = new object[] { documentName };
-            return Wrapper.Cast<Int32>(Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenSession", args));
+            return Wrapper.Cast<Int32>(Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenSession", documentName));
         }
 
         public static void Session_Close(int hSession)
         {
-            object[] args = new object[] { hSession };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseSession", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseSession", hSession);
         }
         public static void Session_OpenDocumentLock(int hSession)
         {
-            object[] args = new object[] { hSession };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenDocumentLock", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenDocumentLock", hSession);
         }
         public static void Session_CloseDocumentLock(int hSession)
         {
-            object[] args = new object[] { hSession };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseDocumentLock", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseDocumentLock", hSession);
         }
         public static void Session_OpenTransaction(int hSession)
         {
-            object[] args = new object[] { hSession };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenTransaction", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "OpenTransaction", hSession);
         }
         public static void Session_CloseTransaction(int hSession)
         {
-            object[] args = new object[] { hSession };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseTransaction", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DConnectSession>(ProgID, "CloseTransaction", hSession);
         }
     }
 
@@ -136,20 +130,17 @@ namespace PellaNex
 
         public static void Settings_SetDistanceUnits(Int32 hSession, Int32 units)
         {
-            object[] args = new object[] { hSession, units };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "Settings_SetDistanceUnits", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "Settings_SetDistanceUnits", hSession, units);
         }
 
         public static void Settings_SetAngleUnits(Int32 hSession, Int32 units)
         {
-            object[] args = new object[] { hSession, units };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "Settings_SetAngleUnits", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "Settings_SetAngleUnits", hSession, units);
         }
 
         public static void GlobalSettings_SetTextSize(Int32 hSession, double text_size)
         {
-            object[] args = new object[] { hSession, text_size };
-            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "GlobalSettings_SetTextSize", args);
+            Wrapper.WrapperMethodCall<ISelvatroToCivil3DSettings>(ProgID, "GlobalSettings_SetTextSize", hSession, text_size);
         }
 
         public static void Settings_GetDistanceUnits(Int32 hSession, out Int32 units)
@@ -555,8 +546,7 @@ namespace PellaNex
 
         public static TinSurfaceVertex[] Surface_GetVertices(int hSession, long id)
         {
-            object[] args = new object[] { hSession, id };
-            return (TinSurfaceVertex[])Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_GetVertices", args);
+            return (TinSurfaceVertex[])Wrapper.WrapperMethodCall<ISelvatroToCivil3DImportExportPlugin>(CSelvatroCivil3DExportWrapper.ProgID, "Surface_GetVertices", hSession, id);
         }
 
         // TEXT
